@@ -1,0 +1,8 @@
+/// <summary>
+/// Selects between drawing and placing.
+/// </summary>
+public enum EditorAction
+{
+    DRAW,
+    PLACE
+}

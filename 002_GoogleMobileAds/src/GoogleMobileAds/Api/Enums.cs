@@ -1,0 +1,26 @@
+#if UNITY_ANDROID || UNITY_IPHONE
+namespace GoogleMobileAds.Api {
+    public enum AdPosition
+    {
+      Top,
+      Bottom,
+      TopLeft,
+      TopRight,
+      BottomLeft,
+      BottomRight,
+      Center
+    }
+
+    public enum Gender
+    {
+      Unknown,
+      Male,
+      Female
+    }
+
+    public enum NativeAdType
+    {
+      CustomTemplate
+    }
+}
+#endif
