@@ -38,7 +38,7 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
     /// The key comes from GetKeyImpl, and the value must be exactly the type at that index in
     /// knownTypes, or the cast throws. An unknown key writes nothing and does not report an error.
     /// </summary>
-    protected internal override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
+    protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest)
     {
         switch(key)
         {
@@ -63,7 +63,7 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
     /// value is filled in place, so fields it already holds are kept unless the stream overwrites
     /// them. An unknown key returns null.
     /// </summary>
-    protected internal override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
+    protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
     {
         switch(key)
         {

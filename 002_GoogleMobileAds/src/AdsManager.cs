@@ -224,6 +224,7 @@ public class AdsManager : Singleton<AdsManager>
 
     public void ShowBanner()
     {
+        bannerView.Show();
     }
 
     public void HideBanner()

@@ -515,6 +515,8 @@ public class GameManager : Singleton<GameManager>
         else
         {
             block.shadow.SetActive(false);
+            // Back to the tray, so a block picked up from the board no longer counts as on it.
+            block.m_IsOnBoard = false;
             //release block
             block.SendToStartPos();
             SoundManager.Instance.PlayReleaseBlock();
