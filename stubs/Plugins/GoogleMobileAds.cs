@@ -61,7 +61,11 @@ namespace GoogleMobileAds.Api
         public void Destroy() { }
     }
 
-    public class InterstitialAd
+    /// <summary>
+    /// What the interstitial and the rewarded video share: a loaded ad is shown once; it opens at
+    /// once and the player closes it on the next frame.
+    /// </summary>
+    public abstract class FullScreenAd
     {
         private bool m_Loaded;
 
@@ -71,53 +75,15 @@ namespace GoogleMobileAds.Api
         public event EventHandler<EventArgs> OnAdClosed;
         public event EventHandler<EventArgs> OnAdLeavingApplication;
 
-        public InterstitialAd(string adUnitId)
-        {
-        }
+        public bool IsLoaded() { return m_Loaded; }
 
-        public void LoadAd(AdRequest request)
+        protected void Load()
         {
             m_Loaded = true;
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }
 
-        public bool IsLoaded() { return m_Loaded; }
-
-        public void Show()
-        {
-            if (!m_Loaded)
-            {
-                return;
-            }
-            m_Loaded = false;
-            OnAdOpening?.Invoke(this, EventArgs.Empty);
-            AdPlayer.Later(() => OnAdClosed?.Invoke(this, EventArgs.Empty));
-        }
-    }
-
-    public class RewardBasedVideoAd
-    {
-        private bool m_Loaded;
-
-        public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
-
-        public event EventHandler<EventArgs> OnAdLoaded;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
-        public event EventHandler<EventArgs> OnAdOpening;
-        public event EventHandler<EventArgs> OnAdStarted;
-        public event EventHandler<Reward> OnAdRewarded;
-        public event EventHandler<EventArgs> OnAdClosed;
-        public event EventHandler<EventArgs> OnAdLeavingApplication;
-
-        public void LoadAd(AdRequest request, string adUnitId)
-        {
-            m_Loaded = true;
-            OnAdLoaded?.Invoke(this, EventArgs.Empty);
-        }
-
-        public bool IsLoaded() { return m_Loaded; }
-
-        public void Show()
+        protected void Play(Action watched)
         {
             if (!m_Loaded)
             {
@@ -127,9 +93,37 @@ namespace GoogleMobileAds.Api
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             AdPlayer.Later(() =>
             {
+                watched();
+                OnAdClosed?.Invoke(this, EventArgs.Empty);
+            });
+        }
+    }
+
+    public class InterstitialAd : FullScreenAd
+    {
+        public InterstitialAd(string adUnitId)
+        {
+        }
+
+        public void LoadAd(AdRequest request) { Load(); }
+        public void Show() { Play(() => { }); }
+    }
+
+    public class RewardBasedVideoAd : FullScreenAd
+    {
+        public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
+
+        public event EventHandler<EventArgs> OnAdStarted;
+        public event EventHandler<Reward> OnAdRewarded;
+
+        public void LoadAd(AdRequest request, string adUnitId) { Load(); }
+
+        public void Show()
+        {
+            Play(() =>
+            {
                 OnAdStarted?.Invoke(this, EventArgs.Empty);
                 OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
-                OnAdClosed?.Invoke(this, EventArgs.Empty);
             });
         }
     }

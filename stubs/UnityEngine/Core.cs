@@ -395,6 +395,7 @@ namespace UnityEngine
         internal bool m_Done;
         private readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
         private float m_ResumeAt;
+        private int m_SteppedFrame;
         private Coroutine m_WaitFor;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
@@ -405,16 +406,17 @@ namespace UnityEngine
 
         internal bool Ready
         {
-            get { return !m_Done && Time.time >= m_ResumeAt - 1e-4f && (m_WaitFor == null || m_WaitFor.m_Done); }
+            get { return !m_Done && EngineHost.s_Frame > m_SteppedFrame && Time.time >= m_ResumeAt - 1e-4f && (m_WaitFor == null || m_WaitFor.m_Done); }
         }
 
         /// <summary>
-        /// Runs to the next yield: null and other instructions wait a frame, WaitForSeconds waits
+        /// Runs to the next yield: null and other instructions wait for the next frame, WaitForSeconds waits
         /// that much game time, a nested IEnumerator runs inside this one, a Coroutine waits for
         /// its end.
         /// </summary>
         internal void Step()
         {
+            m_SteppedFrame = EngineHost.s_Frame;
             m_WaitFor = null;
             while (!m_Done && m_Stack.Count > 0)
             {
@@ -621,7 +623,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> s_Objects = new List<GameObject>();
         internal static readonly List<Coroutine> s_Coroutines = new List<Coroutine>();
         internal static int s_HoldAwake;
-        private static int s_Frame;
+        internal static int s_Frame;
 
         public static bool QuitRequested { get; internal set; }
 
