@@ -35,37 +35,16 @@ public static class Scene
         new GameObject("AdsManager", typeof(AdsManager));
         new GameObject("FirebaseManager", typeof(FirebaseManager));
 
-        BuildGame();
-        BuildUI();
+        // Prefabs sit under an inactive holder, so, like Unity's prefab assets, they never run.
+        GameObject prefabs = new GameObject("Prefabs");
+        prefabs.SetActive(false);
+        BuildGame(prefabs);
+        BuildUI(prefabs);
 
         for (int i = 0; i < 3; ++i)
         {
             new GameObject("Atom", typeof(SpriteRenderer), typeof(Atom)).transform.position = new Vector3(-3 + 3 * i, -8 + 6 * i, 19);
         }
-    }
-
-    /// <summary>
-    /// Prefabs sit under an inactive holder, so, like Unity's prefab assets, they never run.
-    /// </summary>
-    private static GameObject Prefab(string name, params System.Type[] components)
-    {
-        GameObject go = new GameObject(name, components);
-        go.transform.SetParent(Holder("Prefabs").transform);
-        return go;
-    }
-
-    private static GameObject Holder(string name)
-    {
-        foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject>())
-        {
-            if (go.name == name)
-            {
-                return go;
-            }
-        }
-        GameObject holder = new GameObject(name);
-        holder.SetActive(false);
-        return holder;
     }
 
     private static GameObject Child(GameObject parent, string name, params System.Type[] components)
@@ -80,19 +59,19 @@ public static class Scene
         return Child(parent, name, typeof(RectTransform), typeof(Text)).GetComponent<Text>();
     }
 
-    private static void BuildGame()
+    private static void BuildGame(GameObject prefabs)
     {
         GameManager game = new GameObject("GameManager", typeof(GameManager)).GetComponent<GameManager>();
 
-        GameObject tile = Prefab("Tile", typeof(SpriteRenderer), typeof(Tile));
+        GameObject tile = Child(prefabs, "Tile", typeof(SpriteRenderer), typeof(Tile));
         GameObject outline = Child(tile, "Outline", typeof(SpriteRenderer));
         outline.SetActive(false);
         tile.GetComponent<Tile>().m_Outline = outline;
         game.m_TilePrefab = tile;
-        game.m_BlockPrefab = Prefab("Block", typeof(Block));
-        game.m_BoardTilePrefab = Prefab("BoardTile", typeof(SpriteRenderer));
-        game.m_HinderPrefab = Prefab("Hinder", typeof(SpriteRenderer));
-        game.m_RewardPrefab = Prefab("Reward", typeof(SpriteRenderer));
+        game.m_BlockPrefab = Child(prefabs, "Block", typeof(Block));
+        game.m_BoardTilePrefab = Child(prefabs, "BoardTile", typeof(SpriteRenderer));
+        game.m_HinderPrefab = Child(prefabs, "Hinder", typeof(SpriteRenderer));
+        game.m_RewardPrefab = Child(prefabs, "Reward", typeof(SpriteRenderer));
 
         // Portrait 1080x1920 shows y from -9.6 to 9.6: the board above, the tray below.
         game.m_MainBoard = new GameObject("MainBoard", typeof(Board)).GetComponent<Board>();
@@ -114,7 +93,7 @@ public static class Scene
         game.m_HinderList = new List<Block>();
     }
 
-    private static void BuildUI()
+    private static void BuildUI(GameObject prefabs)
     {
         GameObject canvas = new GameObject("Canvas", typeof(RectTransform));
         UIManager ui = Child(canvas, "UIManager", typeof(UIManager)).GetComponent<UIManager>();
@@ -123,7 +102,7 @@ public static class Scene
         starBar.m_TextStar = Label(starBar.gameObject, "TextStar");
 
         UIPackageSelect select = Child(canvas, "PackageSelect", typeof(RectTransform), typeof(UIPackageSelect)).GetComponent<UIPackageSelect>();
-        select.m_PackInfoPrefab = PackRow();
+        select.m_PackInfoPrefab = PackRow(prefabs);
         select.m_Page1Content = Child(select.gameObject, "Page1Content", typeof(RectTransform)).transform;
         select.m_Page2Contect = Child(select.gameObject, "Page2Content", typeof(RectTransform)).transform;
         select.m_ScrollSnap = Child(select.gameObject, "ScrollSnap", typeof(RectTransform), typeof(HorizontalScrollSnap)).GetComponent<HorizontalScrollSnap>();
@@ -177,9 +156,9 @@ public static class Scene
         return popup;
     }
 
-    private static GameObject PackRow()
+    private static GameObject PackRow(GameObject prefabs)
     {
-        GameObject row = Prefab("PackInfo", typeof(RectTransform), typeof(UIPackInfo));
+        GameObject row = Child(prefabs, "PackInfo", typeof(RectTransform), typeof(UIPackInfo));
         UIPackInfo info = row.GetComponent<UIPackInfo>();
         info.m_TextName = Label(row, "TextName");
         info.m_TextDescription = Label(row, "TextDescription");
