@@ -34,7 +34,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject go in EngineHost.s_Objects.ToArray())
+            foreach (GameObject go in EngineHost.s_Objects)
             {
                 if (!go.activeInHierarchy)
                 {
@@ -674,7 +674,9 @@ namespace UnityEngine
             s_Frame++;
             Time.deltaTime = FrameTime;
             Time.time = s_Frame * FrameTime;
-            foreach (MonoBehaviour mb in Behaviours())
+            // Components made during this frame start on the next one.
+            List<MonoBehaviour> behaviours = Behaviours();
+            foreach (MonoBehaviour mb in behaviours)
             {
                 if (!mb.m_Started && mb.isActiveAndEnabled)
                 {
@@ -682,7 +684,7 @@ namespace UnityEngine
                     mb.SendMessage("Start");
                 }
             }
-            foreach (MonoBehaviour mb in Behaviours())
+            foreach (MonoBehaviour mb in behaviours)
             {
                 if (mb.m_Started && mb.isActiveAndEnabled)
                 {
