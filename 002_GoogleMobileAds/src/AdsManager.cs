@@ -141,6 +141,7 @@ public class AdsManager : Singleton<AdsManager>
     public void HandleOnInterstitialAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
         print("HandleFailedToReceiveAd event received with message: " + args.Message);
+        interstitialAd.Destroy();
         RequestInterstitial();
     }
 
@@ -151,13 +152,16 @@ public class AdsManager : Singleton<AdsManager>
 
     public void HandleOnInterstitialAdClosed(object sender, EventArgs args)
     {
+        // The shown ad was already replaced in ShowInterstitial; it is released once closed.
+        ((InterstitialAd)sender).Destroy();
         EventManager.TriggerEvent("InterstitialAdClosed");
-        // The callback is cleared after one call, so it fires once per shown interstitial; the
-        // event is raised first either way.
+        // The callback is cleared before its call, so it fires once per shown interstitial and may
+        // show the next one with its own callback; the event is raised first either way.
         if(m_InterstitialCallback!=null)
         {
-            m_InterstitialCallback();
+            InterstitialCallback callback = m_InterstitialCallback;
             m_InterstitialCallback=null;
+            callback();
         }
 				
         print("HandleAdClosed event received");

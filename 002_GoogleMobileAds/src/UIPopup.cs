@@ -13,6 +13,7 @@ public class UIPopup : MonoBehaviour
     public static int m_PopupCount = 0;
 
     public bool m_AvoidBackKey = false;
+    private bool m_IsHiding = false;
 
     void Awake()
     {
@@ -42,11 +43,18 @@ public class UIPopup : MonoBehaviour
     public void Show()
     {
         gameObject.SetActive(true);
+        m_IsHiding = false;
         m_PopupCount++;
     }
 
     public void Hide()
     {
+        // A popup already hiding is not counted off again.
+        if (m_IsHiding)
+        {
+            return;
+        }
+        m_IsHiding = true;
         m_Animator.SetTrigger("Hide");
         StartCoroutine(WaitAnimationEnded());
         m_PopupCount--;

@@ -107,6 +107,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request) { Load(); }
         public void Show() { Play(() => { }); }
+        public void Destroy() { }
     }
 
     public class RewardBasedVideoAd : FullScreenAd
