@@ -248,7 +248,7 @@ public class AdsManager : Singleton<AdsManager>
             // Stored after Show(); a close that arrived before this line would find the previous
             // callback.
             m_InterstitialCallback = callback;
-            VelsazoLib.instance.isWaitingAds = true;
+            VelsazoLib.Instance.isWaitingAds = true;
             // The next interstitial is loaded at once so the following call has one ready.
             RequestInterstitial();
             return true;
@@ -275,7 +275,7 @@ public class AdsManager : Singleton<AdsManager>
             m_RewardCallback = callback;
             Debug.Log("Show Rewareded");
             rewardBasedVideo.Show();
-            VelsazoLib.instance.isWaitingAds = true;
+            VelsazoLib.Instance.isWaitingAds = true;
         }
     }
 

@@ -3,10 +3,10 @@ using Firebase.Analytics;
 
 public class AnalyticsManager
 {
-    public static void LogEvent(string eventName, string eventParamete, double eventValue)
+    public static void LogEvent(string eventName, string eventParameter, double eventValue)
     {
         // Single-value overload; the parameter name and value go straight to FirebaseManager.
-        FirebaseManager.Instance.LogAnalyticsEvent(eventName, eventParamete, eventValue);
+        FirebaseManager.Instance.LogAnalyticsEvent(eventName, eventParameter, eventValue);
     }
 
     public static void LogEvent(string eventName)
@@ -15,9 +15,9 @@ public class AnalyticsManager
         FirebaseManager.Instance.LogAnalyticsEvent(eventName, string.Empty, 0d);
     }
     
-    public static void LogEvent(string eventName, Parameter[] paramss)
+    public static void LogEvent(string eventName, Parameter[] parameters)
     {
-        FirebaseManager.Instance.LogAnalyticsEvent(eventName, paramss);
+        FirebaseManager.Instance.LogAnalyticsEvent(eventName, parameters);
     }
     
     #region Rewarded ads placements events
@@ -50,9 +50,9 @@ public class AnalyticsManager
     public static void LogEventWinLevel(int pack, int level)
     {
         // Win uses a single event name with pack and level as long parameters, unlike play events.
-        string paramName = $"Win_Level";
-        Parameter[] parameter = new Parameter[2] {new Parameter("Pack", (long)pack), new Parameter("Level", (long)level)};
-        LogEvent(paramName, parameter);
+        string eventName = "Win_Level";
+        Parameter[] parameter = new Parameter[2] {new Parameter("Pack", pack), new Parameter("Level", level)};
+        LogEvent(eventName, parameter);
     }
     
     #endregion

@@ -101,9 +101,7 @@ public class Block : MonoBehaviour
     /// </summary>
     private Vector3 GetTilePositionFromBoardPosition(int x, int y)
     {
-        var pos = new Vector3();
-        pos = m_TopLeftPos + new Vector3(m_TileW / 2 + y * m_TileW, -(m_TileH / 2 + x * m_TileH), 0);
-        return pos;
+        return m_TopLeftPos + new Vector3(m_TileW / 2 + y * m_TileW, -(m_TileH / 2 + x * m_TileH), 0);
     }
 
     //from world to board position
@@ -311,7 +309,7 @@ public class Block : MonoBehaviour
         }
     }
 
-    public void ShowOuntline(bool value)
+    public void ShowOutline(bool value)
     {
         for (int i = 0; i < m_Height; i++)
         {

@@ -14,7 +14,7 @@ public class Board : MonoBehaviour
     // true where a block holds the cell.
     private bool[,] m_FillMap;
     private Vector3 m_CenterPos;
-    private Vector3 m_OffsetToCenterlize;
+    private Vector3 m_OffsetToCenter;
     private List<GameObject> m_BoardTiles = new List<GameObject>();
 
     public Vector3 m_TopLeftPos;
@@ -36,9 +36,9 @@ public class Board : MonoBehaviour
         get { return m_Map; }
     }
 
-    public Vector3 OffsetToCenterlize
+    public Vector3 OffsetToCenter
     {
-        get { return m_OffsetToCenterlize; }
+        get { return m_OffsetToCenter; }
     }
 
     public void SetBoardSize(int rows, int cols, float tileSize)
@@ -245,7 +245,7 @@ public class Board : MonoBehaviour
     /// </summary>
     public void CalculateOffsetToCenter()
     {
-        m_OffsetToCenterlize = new Vector3((m_Width - GetNeededWidth()) * m_TileW / 2, -(m_Height - GetNeededHeight()) * m_TileH / 2, 0);
+        m_OffsetToCenter = new Vector3((m_Width - GetNeededWidth()) * m_TileW / 2, -(m_Height - GetNeededHeight()) * m_TileH / 2, 0);
     }
 
     public void Release()

@@ -105,7 +105,7 @@ public class GameManager : Singleton<GameManager>
                     // block's own old position.
                     m_MainBoard.BlockOut(m_BlockList[minIndex], m_BlockList[minIndex].m_BoardRow, m_BlockList[minIndex].m_BoardCol);
                 }
-                m_BlockList[minIndex].ShowOuntline(true);
+                m_BlockList[minIndex].ShowOutline(true);
             }
         }
 
@@ -120,7 +120,7 @@ public class GameManager : Singleton<GameManager>
 
         if (Input.GetMouseButtonUp(0) && m_IsMoving)
         {
-            m_SelectedBlock.GetComponent<Block>().ShowOuntline(false);
+            m_SelectedBlock.GetComponent<Block>().ShowOutline(false);
             m_IsMoving = false;
             TrySnapToMainBoard(m_SelectedBlock);
             m_SelectedBlock = null;
@@ -208,7 +208,7 @@ public class GameManager : Singleton<GameManager>
 
         desiredBoardSize = desiredBoardSize > 1 ? 1 : desiredBoardSize;
         desiredBoardSize = desiredBoardSize > maxBoardHeight ? maxBoardHeight : desiredBoardSize;
-        Singleton<GameConfig>.instance.m_BoardSize = desiredBoardSize;
+        Singleton<GameConfig>.Instance.m_BoardSize = desiredBoardSize;
     }
 
 
@@ -336,29 +336,28 @@ public class GameManager : Singleton<GameManager>
                     instance = SimplePool.Spawn("Block", Vector3.zero, Quaternion.identity);
                     instance.transform.localScale = Vector3.one;
                     // Built at main-board tile size, then scaled down for display in storage.
-                    instance.GetComponent<Block>().InitBlock(rowList, colList, color, Singleton<GameConfig>.instance.m_BoardSize, false);
+                    instance.GetComponent<Block>().InitBlock(rowList, colList, color, Singleton<GameConfig>.Instance.m_BoardSize, false);
                     Block newBlock = instance.GetComponent<Block>();
-                    instance.transform.localScale = new Vector3(Singleton<GameConfig>.instance.m_SmallSize / Singleton<GameConfig>.instance.m_BoardSize
-                                                    , Singleton<GameConfig>.instance.m_SmallSize / Singleton<GameConfig>.instance.m_BoardSize
-                                                    , Singleton<GameConfig>.instance.m_SmallSize / Singleton<GameConfig>.instance.m_BoardSize);
+                    instance.transform.localScale = new Vector3(Singleton<GameConfig>.Instance.m_SmallSize / Singleton<GameConfig>.Instance.m_BoardSize
+                                                    , Singleton<GameConfig>.Instance.m_SmallSize / Singleton<GameConfig>.Instance.m_BoardSize
+                                                    , Singleton<GameConfig>.Instance.m_SmallSize / Singleton<GameConfig>.Instance.m_BoardSize);
                     m_BlockList.Add(newBlock);
 
                     //init shadow for main block
                     instance = SimplePool.Spawn("Block", Vector3.zero, Quaternion.identity);
                     instance.transform.localScale = Vector3.one;
-                    instance.GetComponent<Block>().InitBlock(rowList, colList, color, Singleton<GameConfig>.instance.m_BoardSize, true);
+                    instance.GetComponent<Block>().InitBlock(rowList, colList, color, Singleton<GameConfig>.Instance.m_BoardSize, true);
                     newBlock = instance.GetComponent<Block>();
                     // m_ShadowBlockList[i] must belong to m_BlockList[i], because ReleaseLevel
                     // pairs them by index.
                     m_ShadowBlockList.Add(newBlock);
                     m_BlockList[m_BlockList.Count - 1].shadow = instance;
-                    instance.gameObject.SetActive(false);
+                    instance.SetActive(false);
 
                     //hint shadow
                     instance = SimplePool.Spawn("Block", Vector3.zero, Quaternion.identity);
                     instance.transform.localScale = Vector3.one;
-                    instance.GetComponent<Block>().InitBlock(rowList, colList, color, Singleton<GameConfig>.instance.m_BoardSize,true);
-                    newBlock = instance.GetComponent<Block>();
+                    instance.GetComponent<Block>().InitBlock(rowList, colList, color, Singleton<GameConfig>.Instance.m_BoardSize,true);
 
                     m_BlockList[m_BlockList.Count - 1].hint = instance.GetComponent<Block>();
                     // The hint is placed at the block's solution position on the main board.
@@ -374,7 +373,7 @@ public class GameManager : Singleton<GameManager>
 
 
         //Init storage with normal scale
-        m_StorageBoard.SetBoardSize(15, Singleton<GameConfig>.instance.m_StorageMaxWidth[m_Pack], 0.75f);
+        m_StorageBoard.SetBoardSize(15, Singleton<GameConfig>.Instance.m_StorageMaxWidth[m_Pack], 0.75f);
         m_StorageBoard.ResetFillMap();
         for (int i = 0; i < m_LevelInfo.m_Index.Count; ++i)
         {
@@ -406,8 +405,8 @@ public class GameManager : Singleton<GameManager>
         float maxBoardWidth = (m_HalfWidth * 2 - 1.0f) / needWidth;
         desiredBoardSize = desiredBoardSize > maxBoardWidth ? maxBoardWidth : desiredBoardSize;
         desiredBoardSize = desiredBoardSize > 0.75f ? 0.75f : desiredBoardSize;
-        Singleton<GameConfig>.instance.m_SmallSize = desiredBoardSize;
-        m_StorageBoard.SetBoardSize(15, Singleton<GameConfig>.instance.m_StorageMaxWidth[m_Pack], Singleton<GameConfig>.instance.m_SmallSize);
+        Singleton<GameConfig>.Instance.m_SmallSize = desiredBoardSize;
+        m_StorageBoard.SetBoardSize(15, Singleton<GameConfig>.Instance.m_StorageMaxWidth[m_Pack], Singleton<GameConfig>.Instance.m_SmallSize);
         m_StorageBoard.SetCenterPos(m_StorageBoard.transform.position);
         // put block in storage board
         m_StorageBoard.ResetFillMap();
@@ -432,10 +431,10 @@ public class GameManager : Singleton<GameManager>
                                                 - m_BlockList[j].m_TopLeftDelta * (Singleton<GameConfig>.Instance.m_SmallSize / Singleton<GameConfig>.Instance.m_BoardSize);
 
                         m_BlockList[j].SetStartPosition(m_BlockList[j].transform.position);
-                        m_BlockList[j].transform.localScale = new Vector3(Singleton<GameConfig>.instance.m_SmallSize / Singleton<GameConfig>.instance.m_BoardSize
-                                                                , Singleton<GameConfig>.instance.m_SmallSize / Singleton<GameConfig>.instance.m_BoardSize
-                                                                , Singleton<GameConfig>.instance.m_SmallSize / Singleton<GameConfig>.instance.m_BoardSize);
-                        m_BlockList[j].ShowOuntline(false);
+                        m_BlockList[j].transform.localScale = new Vector3(Singleton<GameConfig>.Instance.m_SmallSize / Singleton<GameConfig>.Instance.m_BoardSize
+                                                                , Singleton<GameConfig>.Instance.m_SmallSize / Singleton<GameConfig>.Instance.m_BoardSize
+                                                                , Singleton<GameConfig>.Instance.m_SmallSize / Singleton<GameConfig>.Instance.m_BoardSize);
+                        m_BlockList[j].ShowOutline(false);
                         
                     }
                     else
@@ -453,7 +452,7 @@ public class GameManager : Singleton<GameManager>
         // shift all block for offset
         for (int i = 0; i < m_BlockList.Count; ++i)
         {
-            m_BlockList[i].transform.position += m_StorageBoard.OffsetToCenterlize;
+            m_BlockList[i].transform.position += m_StorageBoard.OffsetToCenter;
             // The start position is stored again after centring, so SendToStartPos returns here.
             m_BlockList[i].SetStartPosition(m_BlockList[i].transform.position);
         }
@@ -527,7 +526,7 @@ public class GameManager : Singleton<GameManager>
     {
         // Read before PlayerProfile.OnLevelComplete runs below. It is true when this level was not
         // finished before.
-        if (Singleton<PlayerProfile>.instance.GetCompletedLevels(m_Group, m_Pack) <= m_Level)
+        if (Singleton<PlayerProfile>.Instance.GetCompletedLevels(m_Group, m_Pack) <= m_Level)
         {
             newLevel = true;
         }
@@ -574,7 +573,6 @@ public class GameManager : Singleton<GameManager>
         StartCoroutine(DoAfterSeconds(1f, delegate
         {
             Singleton<UIManager>.Instance.ShowResult();
-            return;
         }));
 
         Singleton<PlayerProfile>.Instance.OnLevelComplete(m_Group, m_Pack, m_Level);

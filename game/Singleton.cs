@@ -19,9 +19,4 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
             return m_Instance;
         }
     }
-
-    public static T instance
-    {
-        get { return Instance; }
-    }
 }

@@ -19,7 +19,7 @@ public class UIPackageSelect : MonoBehaviour
     public RectTransform m_RightANchor;
 
     private List<UIPackInfo> m_FreePacks;
-    private List<UIPackInfo> m_PremiuimPacks;
+    private List<UIPackInfo> m_PremiumPacks;
 
     // Use this for initialization
     void Start()
@@ -43,7 +43,7 @@ public class UIPackageSelect : MonoBehaviour
     public void CreateFirstTime()
     {
         m_FreePacks = new List<UIPackInfo>();
-        m_PremiuimPacks = new List<UIPackInfo>();
+        m_PremiumPacks = new List<UIPackInfo>();
 
         RectTransform rectPage = m_Page1Content.GetComponent<RectTransform>();
         // Each row takes 300 units of height plus 100 at the bottom, so 5 packs give a content
@@ -97,7 +97,7 @@ public class UIPackageSelect : MonoBehaviour
                 );
 
             //Add to pack precreated
-            m_PremiuimPacks.Add(packInfoGO.GetComponent<UIPackInfo>());
+            m_PremiumPacks.Add(packInfoGO.GetComponent<UIPackInfo>());
         }
     }
 
@@ -114,7 +114,7 @@ public class UIPackageSelect : MonoBehaviour
 
         for (int i = 0; i < Singleton<GameConfig>.Instance.m_PremiumPackages.Length; ++i)
         {
-            m_PremiuimPacks[i].SetData(1, i, Singleton<GameConfig>.Instance.m_PremiumPackages[i]);
+            m_PremiumPacks[i].SetData(1, i, Singleton<GameConfig>.Instance.m_PremiumPackages[i]);
         }
     }
 
@@ -149,8 +149,8 @@ public class UIPackageSelect : MonoBehaviour
         }
         else
         {
-            m_PremiuimPacks[pack].SetData(1, pack, Singleton<GameConfig>.Instance.m_PremiumPackages[pack]);
-            m_PremiuimPacks[pack].ShowCup();
+            m_PremiumPacks[pack].SetData(1, pack, Singleton<GameConfig>.Instance.m_PremiumPackages[pack]);
+            m_PremiumPacks[pack].ShowCup();
         }
     }
 
@@ -158,7 +158,7 @@ public class UIPackageSelect : MonoBehaviour
     {
         for (int i = 0; i < Singleton<GameConfig>.Instance.m_PremiumPackages.Length; ++i)
         {
-            m_PremiuimPacks[i].SetData(1, i, Singleton<GameConfig>.Instance.m_PremiumPackages[i]);
+            m_PremiumPacks[i].SetData(1, i, Singleton<GameConfig>.Instance.m_PremiumPackages[i]);
         }
     }
 }

@@ -41,8 +41,8 @@ public class UIPanelResult : MonoBehaviour
         int packIndex = Singleton<GameManager>.Instance.m_Pack;
 
         // The share is over a fixed 300. For example, 150 completed levels show "50.0%".
-        float op = 100.0f * Singleton<PlayerProfile>.Instance.GetCompletedLevels(group, packIndex) / 300;
-        m_PercentageText.text = op.ToString("F1") + "%";
+        float percent = 100.0f * Singleton<PlayerProfile>.Instance.GetCompletedLevels(group, packIndex) / 300;
+        m_PercentageText.text = percent.ToString("F1") + "%";
     }
 
     public void OnNext()
@@ -72,23 +72,23 @@ public class UIPanelResult : MonoBehaviour
         int packIndex = Singleton<GameManager>.Instance.m_Pack;
 
         // Counts up from this level's share to the next one. Level 29 runs from 9.7% toward 10.0%.
-        float op = 100.0f * level / 300;
-        float np = op;
+        float oldPercent = 100.0f * level / 300;
+        float newPercent = oldPercent;
 
         if (Singleton<GameManager>.Instance.newLevel)
         {
-            np = 100.0f * (level + 1) / 300;
-            StartCoroutine(coRunText(op, np));
+            newPercent = 100.0f * (level + 1) / 300;
+            StartCoroutine(coRunText(oldPercent, newPercent));
         }
     }
 
-    IEnumerator coRunText(float op, float np)
+    IEnumerator coRunText(float percent, float target)
     {
         // Steps of 0.1 every 0.03 s. One level's 0.33 points take about four ticks.
-        while (op < np)
+        while (percent < target)
         {
-            m_PercentageText.text = op.ToString("F1") + "%";
-            op = op + 0.1f;
+            m_PercentageText.text = percent.ToString("F1") + "%";
+            percent = percent + 0.1f;
             yield return new WaitForSeconds(0.03f);
         }
     }

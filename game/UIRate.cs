@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Xml.XPath;
 
 public class UIRate : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Xml.XPath;
 
 /// <summary>
 /// Popup that unlocks one premium pack with coins.

@@ -86,7 +86,7 @@ public class BoardTests : GameTest
         var cells = new Dictionary<int, (int, int)>();
         foreach (Block block in Game.m_BlockList)
         {
-            Vector3 at = block.transform.position + block.m_TopLeftDelta * ratio - tray.m_TopLeftPos - tray.OffsetToCenterlize;
+            Vector3 at = block.transform.position + block.m_TopLeftDelta * ratio - tray.m_TopLeftPos - tray.OffsetToCenter;
             cells[block.m_Color] = (Mathf.RoundToInt(-at.y / tray.m_TileH), Mathf.RoundToInt(at.x / tray.m_TileW));
         }
         Assert.Equal((0, 0), cells[3]);
