@@ -137,7 +137,6 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         int fieldNumber;
         while((fieldNumber = source.ReadFieldHeader()) > 0)
         {
-            int num2;
             string str;
             switch(fieldNumber)
             {
@@ -146,8 +145,7 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
                 // here repeats this check, so whichever field comes first, the instance exists
                 // before it is assigned.
                 case 1: if(obj == null) { obj = new global::Data.BonusPackage(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    num2 = source.ReadInt32();
-                    obj.num = num2;
+                    obj.num = source.ReadInt32();
                     break;
                 case 2: if(obj == null) { obj = new global::Data.BonusPackage(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     str = source.ReadString();
@@ -258,7 +256,7 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
             ThrowUnexpectedSubtype(typeof(global::Data.Level), obj.GetType());
         }
         int num;
-        byte[][] a;
+        byte[][] rows;
         byte[] bytes;
         if(!((num = obj.num) == default(int)))
         {
@@ -268,13 +266,13 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         // Each inner array of level is written as its own field 2 entry. A null inner array is
         // skipped and not written as a placeholder, so after a round trip the later rows move up
         // one position. For example, three rows with the middle one null come back as two rows.
-        if(!object.ReferenceEquals(null, (a = obj.level)))
+        if(!object.ReferenceEquals(null, (rows = obj.level)))
         {
-            for(int i = 0; i < a.Length; i++)
+            for(int i = 0; i < rows.Length; i++)
             {
                 // Only null entries are dropped. A zero-length inner array is still written and
                 // comes back as an empty array.
-                if(object.ReferenceEquals(null, (bytes = a[i]))) continue;
+                if(object.ReferenceEquals(null, (bytes = rows[i]))) continue;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
                 ProtoBuf.ProtoWriter.WriteBytes(bytes, dest);
             }
@@ -350,86 +348,74 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         int fieldNumber;
         while((fieldNumber = source.ReadFieldHeader()) > 0)
         {
-            int num2;
-            byte[][] a, localA;
+            byte[][] rows, allRows;
             System.Collections.Generic.List<byte[]> list;
-            byte[] b3;
-            bool b4;
+            int repeatedField, oldCount;
+            byte[] bytes;
             string str;
             switch(fieldNumber)
             {
                 case 1: if(obj == null) { obj = new global::Data.Level(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    num2 = source.ReadInt32();
-                    obj.num = num2;
+                    obj.num = source.ReadInt32();
                     break;
                 // Consecutive field 2 entries are read in one pass. TryReadFieldHeader consumes
                 // the next header only if it has the same field number, so a different field ends
                 // the run without being lost.
                 case 2: if(obj == null) { obj = new global::Data.Level(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    a = obj.level;
+                    rows = obj.level;
                     list = new System.Collections.Generic.List<byte[]>();
-                    num2 = source.FieldNumber;
+                    repeatedField = source.FieldNumber;
                     do
                     {
                         // AppendBytes is passed null so that every row gets its own new array
                         // rather than being added onto the previous one.
                         list.Add(ProtoBuf.ProtoReader.AppendBytes(null, source));
-                    } while (source.TryReadFieldHeader(num2));
-                    localA = a;
+                    } while (source.TryReadFieldHeader(repeatedField));
                     // The new array is sized as existing length plus newly read count, with old
                     // rows first. For example, 2 existing rows and 3 read rows give an array of 5,
                     // with the new rows at positions 2 to 4.
-                    num2 = (localA == null ? 0 : localA.Length);
-                    a = new byte[num2 + list.Count][];
-                    // Copying is skipped when nothing exists yet, since localA may be null.
-                    if(num2 != 0) localA.CopyTo(a, 0);
-                    list.CopyTo(a, num2);
-                    localA = a;
-                    if(localA != null) obj.level = localA;
+                    oldCount = (rows == null ? 0 : rows.Length);
+                    allRows = new byte[oldCount + list.Count][];
+                    // Copying is skipped when nothing exists yet, since rows may be null.
+                    if(oldCount != 0) rows.CopyTo(allRows, 0);
+                    list.CopyTo(allRows, oldCount);
+                    obj.level = allRows;
                     break;
                 case 3: if(obj == null) { obj = new global::Data.Level(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    num2 = source.ReadInt32();
-                    obj.width = num2;
+                    obj.width = source.ReadInt32();
                     break;
                 case 4: if(obj == null) { obj = new global::Data.Level(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    num2 = source.ReadInt32();
-                    obj.height = num2;
+                    obj.height = source.ReadInt32();
                     break;
                 case 5: if(obj == null) { obj = new global::Data.Level(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    num2 = source.ReadInt32();
-                    obj.blockcount = num2;
+                    obj.blockcount = source.ReadInt32();
                     break;
                 case 6: if(obj == null) { obj = new global::Data.Level(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     // AppendBytes is given the current index, so if field 6 appears more than
                     // once, or the object already holds bytes, the new bytes are added to the end
                     // instead of replacing them.
-                    b3 = ProtoBuf.ProtoReader.AppendBytes(obj.index, source);
-                    if(b3 != null) obj.index = b3;
+                    bytes = ProtoBuf.ProtoReader.AppendBytes(obj.index, source);
+                    if(bytes != null) obj.index = bytes;
                     break;
                 case 7: if(obj == null) { obj = new global::Data.Level(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     // hinder works like index: repeated or pre-existing bytes are concatenated.
-                    b3 = ProtoBuf.ProtoReader.AppendBytes(obj.hinder, source);
-                    if(b3 != null) obj.hinder = b3;
+                    bytes = ProtoBuf.ProtoReader.AppendBytes(obj.hinder, source);
+                    if(bytes != null) obj.hinder = bytes;
                     break;
                 case 8: if(obj == null) { obj = new global::Data.Level(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    b4 = source.ReadBoolean();
-                    obj.isSpecial = b4;
+                    obj.isSpecial = source.ReadBoolean();
                     break;
                 case 9: if(obj == null) { obj = new global::Data.Level(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    b4 = source.ReadBoolean();
-                    obj.isRotate = b4;
+                    obj.isRotate = source.ReadBoolean();
                     break;
                 case 10: if(obj == null) { obj = new global::Data.Level(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    b4 = source.ReadBoolean();
-                    obj.isDouble = b4;
+                    obj.isDouble = source.ReadBoolean();
                     break;
                 case 11: if(obj == null) { obj = new global::Data.Level(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    b4 = source.ReadBoolean();
-                    obj.isShape = b4;
+                    obj.isShape = source.ReadBoolean();
                     break;
                 case 12: if(obj == null) { obj = new global::Data.Level(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    b4 = source.ReadBoolean();
-                    obj.isFake = b4;
+                    obj.isFake = source.ReadBoolean();
                     break;
                 case 100: if(obj == null) { obj = new global::Data.Level(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     str = source.ReadString();
@@ -454,26 +440,26 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
             ThrowUnexpectedSubtype(typeof(global::Data.MultiPackage), obj.GetType());
         }
         string str;
-        global::Data.Level[] a;
-        global::Data.Level obj0;
+        global::Data.Level[] levels;
+        global::Data.Level level;
         if(!object.ReferenceEquals(null, (str = obj.name)))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(str, dest);
         }
-        if(!object.ReferenceEquals(null, (a = obj.levels)))
+        if(!object.ReferenceEquals(null, (levels = obj.levels)))
         {
-            for(int i = 0; i < a.Length; i++)
+            for(int i = 0; i < levels.Length; i++)
             {
                 // Null levels are skipped, so their positions in the array close up after a round
                 // trip.
-                if(object.ReferenceEquals(null, (obj0 = a[i]))) continue;
+                if(object.ReferenceEquals(null, (level = levels[i]))) continue;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(50, ProtoBuf.WireType.String, dest);
                 // Each Level is written inside a length-prefixed sub-item. StartSubItem and
                 // EndSubItem must pair around exactly one Write, or the length prefix will not
                 // match the bytes.
-                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(obj0, dest);
-                Write(obj0, dest);
+                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(level, dest);
+                Write(level, dest);
                 ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
@@ -489,9 +475,9 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         while((fieldNumber = source.ReadFieldHeader()) > 0)
         {
             string str;
-            global::Data.Level[] a, localA;
+            global::Data.Level[] levels, allLevels;
             System.Collections.Generic.List<global::Data.Level> list;
-            int num2;
+            int repeatedField, oldCount;
             switch(fieldNumber)
             {
                 case 1: if(obj == null) { obj = new global::Data.MultiPackage(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
@@ -502,9 +488,9 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
                 // becomes a new object. The new levels are then added after any that obj.levels
                 // already held.
                 case 50: if(obj == null) { obj = new global::Data.MultiPackage(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    a = obj.levels;
+                    levels = obj.levels;
                     list = new System.Collections.Generic.List<global::Data.Level>();
-                    num2 = source.FieldNumber;
+                    repeatedField = source.FieldNumber;
                     do
                     {
                         // StartSubItem limits the nested Read to this level's bytes, so the inner
@@ -514,14 +500,12 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
                         global::Data.Level level = Read((global::Data.Level) null, source);
                         ProtoBuf.ProtoReader.EndSubItem(token, source);
                         list.Add(level);
-                    } while (source.TryReadFieldHeader(num2));
-                    localA = a;
-                    num2 = (localA == null ? 0 : localA.Length);
-                    a = new global::Data.Level[num2 + list.Count];
-                    if(num2 != 0) localA.CopyTo(a, 0);
-                    list.CopyTo(a, num2);
-                    localA = a;
-                    if(localA != null) obj.levels = localA;
+                    } while (source.TryReadFieldHeader(repeatedField));
+                    oldCount = (levels == null ? 0 : levels.Length);
+                    allLevels = new global::Data.Level[oldCount + list.Count];
+                    if(oldCount != 0) levels.CopyTo(allLevels, 0);
+                    list.CopyTo(allLevels, oldCount);
+                    obj.levels = allLevels;
                     break;
                 case 100: if(obj == null) { obj = new global::Data.MultiPackage(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     str = source.ReadString();
@@ -616,8 +600,8 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
             ThrowUnexpectedSubtype(typeof(global::Data.Package), obj.GetType());
         }
         string str;
-        string[] a;
-        string s;
+        string[] conditions;
+        string condition;
         if(!object.ReferenceEquals(null, str = obj.name))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
@@ -641,13 +625,13 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         }
         // Each condition is written as a separate field 10 entry. Null conditions are left out and
         // the rest close up.
-        if(!object.ReferenceEquals(null, a = obj.unlockcondition))
+        if(!object.ReferenceEquals(null, conditions = obj.unlockcondition))
         {
-            for(int i = 0; i < a.Length; i++)
+            for(int i = 0; i < conditions.Length; i++)
             {
-                if(object.ReferenceEquals(null, s = a[i])) continue;
+                if(object.ReferenceEquals(null, condition = conditions[i])) continue;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(s, dest);
+                ProtoBuf.ProtoWriter.WriteString(condition, dest);
             }
         }
         if((b = obj.bonus) != default(bool))
@@ -685,12 +669,11 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         while((fieldNumber = source.ReadFieldHeader()) > 0)
         {
             string str;
-            bool b2;
-            string[] strings, localStrings;
+            string[] strings, allStrings;
             System.Collections.Generic.List<string> list;
             System.Collections.Generic.List<global::Data.Level> levelList;
-            int c;
-            global::Data.Level[] levels, localLevels;
+            int repeatedField, oldCount;
+            global::Data.Level[] levels, allLevels;
             switch(fieldNumber)
             {
                 case 2: if(obj == null) { obj = new global::Data.Package(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
@@ -706,32 +689,28 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
                     if(str != null) obj.iap = str;
                     break;
                 case 5: if(obj == null) { obj = new global::Data.Package(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    b2 = source.ReadBoolean();
-                    obj.quest = b2;
+                    obj.quest = source.ReadBoolean();
                     break;
                 // Unlock conditions are read as a run of field 10 strings and added after any
                 // existing entries.
                 case 10: if(obj == null) { obj = new global::Data.Package(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     strings = obj.unlockcondition;
                     list = new System.Collections.Generic.List<string>();
-                    c = source.FieldNumber;
+                    repeatedField = source.FieldNumber;
                     do
                     {
                         // Null from ReadString is added as is here, unlike the single string
                         // fields, which ignore null.
                         list.Add(source.ReadString());
-                    } while (source.TryReadFieldHeader(c));
-                    localStrings = strings;
-                    c = (localStrings == null ? 0 : localStrings.Length);
-                    strings = new string[c + list.Count];
-                    if(c != 0) localStrings.CopyTo(strings, 0);
-                    list.CopyTo(strings, c);
-                    localStrings = strings;
-                    if(localStrings != null) obj.unlockcondition = localStrings;
+                    } while (source.TryReadFieldHeader(repeatedField));
+                    oldCount = (strings == null ? 0 : strings.Length);
+                    allStrings = new string[oldCount + list.Count];
+                    if(oldCount != 0) strings.CopyTo(allStrings, 0);
+                    list.CopyTo(allStrings, oldCount);
+                    obj.unlockcondition = allStrings;
                     break;
                 case 13: if(obj == null) { obj = new global::Data.Package(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    b2 = source.ReadBoolean();
-                    obj.bonus = b2;
+                    obj.bonus = source.ReadBoolean();
                     break;
                 case 30: if(obj == null) { obj = new global::Data.Package(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     str = source.ReadString();
@@ -741,21 +720,19 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
                 case 50: if(obj == null) { obj = new global::Data.Package(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     levels = obj.levels;
                     levelList = new System.Collections.Generic.List<global::Data.Level>();
-                    c = source.FieldNumber;
+                    repeatedField = source.FieldNumber;
                     do
                     {
                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
                         global::Data.Level level = Read((global::Data.Level) null, source);
                         ProtoBuf.ProtoReader.EndSubItem(token, source);
                         levelList.Add(level);
-                    } while (source.TryReadFieldHeader(c));
-                    localLevels = levels;
-                    c = (localLevels == null ? 0 : localLevels.Length);
-                    levels = new global::Data.Level[c + levelList.Count];
-                    if(c != 0) localLevels.CopyTo(levels, 0);
-                    levelList.CopyTo(levels, c);
-                    localLevels = levels;
-                    if(localLevels != null) obj.levels = localLevels;
+                    } while (source.TryReadFieldHeader(repeatedField));
+                    oldCount = (levels == null ? 0 : levels.Length);
+                    allLevels = new global::Data.Level[oldCount + levelList.Count];
+                    if(oldCount != 0) levels.CopyTo(allLevels, 0);
+                    levelList.CopyTo(allLevels, oldCount);
+                    obj.levels = allLevels;
                     break;
                 case 100: if(obj == null) { obj = new global::Data.Package(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     str = source.ReadString();
@@ -828,9 +805,9 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         while((fieldNumber = source.ReadFieldHeader()) > 0)
         {
             string str;
-            global::Data.PlayData.Record[] records, localRecords;
+            global::Data.PlayData.Record[] records, allRecords;
             System.Collections.Generic.List<global::Data.PlayData.Record> list;
-            int num2;
+            int repeatedField, oldCount;
             switch(fieldNumber)
             {
                 case 1: if(obj == null) { obj = new global::Data.PlayData(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
@@ -846,33 +823,28 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
                 case 3: if(obj == null) { obj = new global::Data.PlayData(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     records = obj.records;
                     list = new System.Collections.Generic.List<global::Data.PlayData.Record>();
-                    num2 = source.FieldNumber;
+                    repeatedField = source.FieldNumber;
                     do
                     {
                         ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
                         global::Data.PlayData.Record record = Read((global::Data.PlayData.Record) null, source);
                         ProtoBuf.ProtoReader.EndSubItem(token, source);
                         list.Add(record);
-                    } while (source.TryReadFieldHeader(num2));
-                    localRecords = records;
-                    num2 = (localRecords == null ? 0 : localRecords.Length);
-                    records = new global::Data.PlayData.Record[num2 + list.Count];
-                    if(num2 != 0) localRecords.CopyTo(records, 0);
-                    list.CopyTo(records, num2);
-                    localRecords = records;
-                    if(localRecords != null) obj.records = localRecords;
+                    } while (source.TryReadFieldHeader(repeatedField));
+                    oldCount = (records == null ? 0 : records.Length);
+                    allRecords = new global::Data.PlayData.Record[oldCount + list.Count];
+                    if(oldCount != 0) records.CopyTo(allRecords, 0);
+                    list.CopyTo(allRecords, oldCount);
+                    obj.records = allRecords;
                     break;
                 case 4: if(obj == null) { obj = new global::Data.PlayData(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    num2 = source.ReadInt32();
-                    obj.ELO = num2;
+                    obj.ELO = source.ReadInt32();
                     break;
                 case 5: if(obj == null) { obj = new global::Data.PlayData(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    num2 = source.ReadInt32();
-                    obj.win = num2;
+                    obj.win = source.ReadInt32();
                     break;
                 case 6: if(obj == null) { obj = new global::Data.PlayData(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    num2 = source.ReadInt32();
-                    obj.lose = num2;
+                    obj.lose = source.ReadInt32();
                     break;
                 default:
                     if(obj == null) { obj = new global::Data.PlayData(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
@@ -910,13 +882,11 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         int fieldNumber;
         while((fieldNumber = source.ReadFieldHeader()) > 0)
         {
-            int num2;
             string str;
             switch(fieldNumber)
             {
                 case 1: if(obj == null) { obj = new global::Data.PlayData.Record(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    num2 = source.ReadInt32();
-                    obj.lv = num2;
+                    obj.lv = source.ReadInt32();
                     break;
                 case 2: if(obj == null) { obj = new global::Data.PlayData.Record(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     str = source.ReadString();
@@ -943,8 +913,8 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         }
         int num;
         string str;
-        string[] a;
-        string s;
+        string[] strings;
+        string item;
         if(!((num = obj.num) == default(int)))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
@@ -965,32 +935,32 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
             ProtoBuf.ProtoWriter.WriteString(str, dest);
         }
-        if(!object.ReferenceEquals(null, a = obj.successmethod))
+        if(!object.ReferenceEquals(null, strings = obj.successmethod))
         {
-            for(int i = 0; i < a.Length; i++)
+            for(int i = 0; i < strings.Length; i++)
             {
-                if(object.ReferenceEquals(null, s = a[i])) continue;
+                if(object.ReferenceEquals(null, item = strings[i])) continue;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(s, dest);
+                ProtoBuf.ProtoWriter.WriteString(item, dest);
             }
         }
-        if(!object.ReferenceEquals(null, a = obj.cleartarget))
+        if(!object.ReferenceEquals(null, strings = obj.cleartarget))
         {
-            for(int i = 0; i < a.Length; i++)
+            for(int i = 0; i < strings.Length; i++)
             {
-                if(object.ReferenceEquals(null, s = a[i])) continue;
+                if(object.ReferenceEquals(null, item = strings[i])) continue;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
-                ProtoBuf.ProtoWriter.WriteString(s, dest);
+                ProtoBuf.ProtoWriter.WriteString(item, dest);
             }
         }
         // A null clearcount writes nothing, while an empty array also writes nothing, so both read
         // back as unchanged.
         if(!object.ReferenceEquals(null, obj.clearcount))
         {
-            foreach(int num2 in obj.clearcount)
+            foreach(int count in obj.clearcount)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
-                ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
+                ProtoBuf.ProtoWriter.WriteInt32(count, dest);
             }
         }
         if(!object.ReferenceEquals(null, str = obj.progressdisplay2))
@@ -1014,15 +984,14 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         int fieldNumber;
         while((fieldNumber = source.ReadFieldHeader()) > 0)
         {
-            int num2;
+            int repeatedField, oldCount;
             string str;
-            string[] strings, localStrings;
+            string[] strings, allStrings;
             System.Collections.Generic.List<string> list;
             switch(fieldNumber)
             {
                 case 1: if(obj == null) { obj = new global::Data.Quest(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    num2 = source.ReadInt32();
-                    obj.num = num2;
+                    obj.num = source.ReadInt32();
                     break;
                 case 2: if(obj == null) { obj = new global::Data.Quest(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     str = source.ReadString();
@@ -1039,40 +1008,36 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
                 case 5: if(obj == null) { obj = new global::Data.Quest(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     strings = obj.successmethod;
                     list = new System.Collections.Generic.List<string>();
-                    num2 = source.FieldNumber;
+                    repeatedField = source.FieldNumber;
                     do
                     {
                         list.Add(source.ReadString());
-                    } while (source.TryReadFieldHeader(num2));
-                    localStrings = strings;
-                    num2 = (localStrings == null ? 0 : localStrings.Length);
-                    strings = new string[num2 + list.Count];
-                    if(num2 != 0) localStrings.CopyTo(strings, 0);
-                    list.CopyTo(strings, num2);
-                    localStrings = strings;
-                    if(localStrings != null) obj.successmethod = localStrings;
+                    } while (source.TryReadFieldHeader(repeatedField));
+                    oldCount = (strings == null ? 0 : strings.Length);
+                    allStrings = new string[oldCount + list.Count];
+                    if(oldCount != 0) strings.CopyTo(allStrings, 0);
+                    list.CopyTo(allStrings, oldCount);
+                    obj.successmethod = allStrings;
                     break;
                 case 6: if(obj == null) { obj = new global::Data.Quest(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     strings = obj.cleartarget;
                     list = new System.Collections.Generic.List<string>();
-                    num2 = source.FieldNumber;
+                    repeatedField = source.FieldNumber;
                     do
                     {
                         list.Add(source.ReadString());
-                    } while (source.TryReadFieldHeader(num2));
-                    localStrings = strings;
-                    num2 = (localStrings == null ? 0 : localStrings.Length);
-                    strings = new string[num2 + list.Count];
-                    if(num2 != 0) localStrings.CopyTo(strings, 0);
-                    list.CopyTo(strings, num2);
-                    localStrings = strings;
-                    if(localStrings != null) obj.cleartarget = localStrings;
+                    } while (source.TryReadFieldHeader(repeatedField));
+                    oldCount = (strings == null ? 0 : strings.Length);
+                    allStrings = new string[oldCount + list.Count];
+                    if(oldCount != 0) strings.CopyTo(allStrings, 0);
+                    list.CopyTo(allStrings, oldCount);
+                    obj.cleartarget = allStrings;
                     break;
                 // Field 7 may come in one of two forms. A length-delimited (String) wire type
                 // means a packed block of varints, and anything else means separate entries, each
                 // with its own header. Both forms are added after the existing values.
                 case 7: if(obj == null) { obj = new global::Data.Quest(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    int[] ints = obj.clearcount, localInts;
+                    int[] ints = obj.clearcount, allInts;
                     System.Collections.Generic.List<int> listInt = new System.Collections.Generic.List<int>();
                     // In the packed form, HasSubValue reads varints until the block's length runs
                     // out. For example, a block holding 3, 5 and 7 adds three entries from a
@@ -1087,19 +1052,17 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
                     {
                         // In the unpacked form, the current value is read first and then
                         // same-numbered headers are consumed one by one.
-                        num2 = source.FieldNumber;
+                        repeatedField = source.FieldNumber;
                         do
                         {
                             listInt.Add(source.ReadInt32());
-                        } while (source.TryReadFieldHeader(num2));
+                        } while (source.TryReadFieldHeader(repeatedField));
                     }
-                    localInts = ints;
-                    num2 = (localInts == null ? 0 : localInts.Length);
-                    ints = new int[num2 + listInt.Count];
-                    if(num2 != 0) localInts.CopyTo(ints, 0);
-                    listInt.CopyTo(ints, num2);
-                    localInts = ints;
-                    if(localInts != null) obj.clearcount = localInts;
+                    oldCount = (ints == null ? 0 : ints.Length);
+                    allInts = new int[oldCount + listInt.Count];
+                    if(oldCount != 0) ints.CopyTo(allInts, 0);
+                    listInt.CopyTo(allInts, oldCount);
+                    obj.clearcount = allInts;
                     break;
                 case 8: if(obj == null) { obj = new global::Data.Quest(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     str = source.ReadString();
@@ -1172,16 +1135,16 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         global::Data.RecordGifts recordGifts;
         global::Data.GameSetInfo gameSetInfo;
         global::Data.NetWorkGameInfo netWorkGameInfo;
-        global::Data.Package[] a;
-        global::Data.Package s;
+        global::Data.Package[] packages;
+        global::Data.Package package;
         global::Data.MultiPackage[] multipackages;
-        global::Data.MultiPackage multi;
+        global::Data.MultiPackage multiPackage;
         global::Data.Quest[] quests;
         global::Data.Quest quest;
         global::Data.BonusPackage[] bonusPackages;
-        global::Data.BonusPackage temp;
+        global::Data.BonusPackage bonusPackage;
         global::Data.PlayData[] dummyPlayData;
-        global::Data.PlayData dp;
+        global::Data.PlayData playData;
         if(!object.ReferenceEquals(null, options = obj.options))
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
@@ -1214,14 +1177,14 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         }
         // Each collection entry gets its own header and sub-item. Null entries are left out, so
         // indexes of later entries shift after a round trip.
-        if(!object.ReferenceEquals(null, a = obj.packages))
+        if(!object.ReferenceEquals(null, packages = obj.packages))
         {
-            for(int i = 0; i < a.Length; i++)
+            for(int i = 0; i < packages.Length; i++)
             {
-                if(object.ReferenceEquals(null, s = a[i])) continue;
+                if(object.ReferenceEquals(null, package = packages[i])) continue;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.String, dest);
-                token = ProtoBuf.ProtoWriter.StartSubItem(s, dest);
-                Write(s, dest);
+                token = ProtoBuf.ProtoWriter.StartSubItem(package, dest);
+                Write(package, dest);
                 ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
@@ -1229,10 +1192,10 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         {
             for(int i = 0; i < multipackages.Length; i++)
             {
-                if(object.ReferenceEquals(null, multi = multipackages[i])) continue;
+                if(object.ReferenceEquals(null, multiPackage = multipackages[i])) continue;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.String, dest);
-                token = ProtoBuf.ProtoWriter.StartSubItem(multi, dest);
-                Write(multi, dest);
+                token = ProtoBuf.ProtoWriter.StartSubItem(multiPackage, dest);
+                Write(multiPackage, dest);
                 ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
@@ -1251,10 +1214,10 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         {
             for(int i = 0; i < bonusPackages.Length; i++)
             {
-                if(object.ReferenceEquals(null, temp = bonusPackages[i])) continue;
+                if(object.ReferenceEquals(null, bonusPackage = bonusPackages[i])) continue;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(30, ProtoBuf.WireType.String, dest);
-                token = ProtoBuf.ProtoWriter.StartSubItem(temp, dest);
-                Write(temp, dest);
+                token = ProtoBuf.ProtoWriter.StartSubItem(bonusPackage, dest);
+                Write(bonusPackage, dest);
                 ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
@@ -1262,10 +1225,10 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         {
             for(int i = 0; i < dummyPlayData.Length; i++)
             {
-                if(object.ReferenceEquals(null, dp = dummyPlayData[i])) continue;
+                if(object.ReferenceEquals(null, playData = dummyPlayData[i])) continue;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(35, ProtoBuf.WireType.String, dest);
-                token = ProtoBuf.ProtoWriter.StartSubItem(dp, dest);
-                Write(dp, dest);
+                token = ProtoBuf.ProtoWriter.StartSubItem(playData, dest);
+                Write(playData, dest);
                 ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
@@ -1281,153 +1244,139 @@ public sealed class DataBuilder : global::ProtoBuf.Meta.TypeModel
         while((fieldNumber = source.ReadFieldHeader()) > 0)
         {
             ProtoBuf.SubItemToken token;
-            global::Data.Options prop0;
-            global::Data.RecordGifts rg;
-            global::Data.GameSetInfo gsi;
-            global::Data.NetWorkGameInfo net;
-            global::Data.Package[] packages, localPackages;
+            global::Data.Options options;
+            global::Data.RecordGifts recordGifts;
+            global::Data.GameSetInfo gameSetInfo;
+            global::Data.NetWorkGameInfo netWorkGameInfo;
+            global::Data.Package[] packages, allPackages;
             System.Collections.Generic.List<global::Data.Package> list;
-            int num2;
-            global::Data.MultiPackage[] multipackages, localMultipackages;
-            global::Data.Quest[] quests, localQuests;
-            global::Data.BonusPackage[] bonusPackages, localBonusPackages;
-            global::Data.PlayData[] dummyPlayData, localDummyPlayData;
+            int repeatedField, oldCount;
+            global::Data.MultiPackage[] multipackages, allMultipackages;
+            global::Data.Quest[] quests, allQuests;
+            global::Data.BonusPackage[] bonusPackages, allBonusPackages;
+            global::Data.PlayData[] dummyPlayData, allDummyPlayData;
             switch(fieldNumber)
             {
                 case 1: if(obj == null) { obj = new global::Data.Root(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    prop0 = obj.options;
+                    options = obj.options;
                     token = ProtoBuf.ProtoReader.StartSubItem(source);
-                    // prop0 is passed as the existing target. When it is null, Read creates a new
+                    // options is passed as the existing target. When it is null, Read creates a new
                     // instance, and the result is always stored back.
-                    global::Data.Options o0 = Read(prop0, source);
+                    options = Read(options, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                    prop0 = o0;
-                    if(prop0 != null) obj.options = prop0;
+                    if(options != null) obj.options = options;
                     break;
                 case 3: if(obj == null) { obj = new global::Data.Root(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    rg = obj.recordGifts;
+                    recordGifts = obj.recordGifts;
                     token = ProtoBuf.ProtoReader.StartSubItem(source);
-                    global::Data.RecordGifts o1 = Read(rg, source);
+                    recordGifts = Read(recordGifts, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                    rg = o1;
-                    if(rg != null) obj.recordGifts = rg;
+                    if(recordGifts != null) obj.recordGifts = recordGifts;
                     break;
                 case 4: if(obj == null) { obj = new global::Data.Root(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    gsi = obj.gameSetInfo;
+                    gameSetInfo = obj.gameSetInfo;
                     token = ProtoBuf.ProtoReader.StartSubItem(source);
-                    global::Data.GameSetInfo o2 = Read(gsi, source);
+                    gameSetInfo = Read(gameSetInfo, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                    gsi = o2;
-                    if(gsi != null) obj.gameSetInfo = gsi;
+                    if(gameSetInfo != null) obj.gameSetInfo = gameSetInfo;
                     break;
                 case 5: if(obj == null) { obj = new global::Data.Root(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
-                    net = obj.netWorkGameInfo;
+                    netWorkGameInfo = obj.netWorkGameInfo;
                     token = ProtoBuf.ProtoReader.StartSubItem(source);
-                    global::Data.NetWorkGameInfo o3 = Read(net, source);
+                    netWorkGameInfo = Read(netWorkGameInfo, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
-                    net = o3;
-                    if(net != null) obj.netWorkGameInfo = net;
+                    if(netWorkGameInfo != null) obj.netWorkGameInfo = netWorkGameInfo;
                     break;
                 // Every package in the stream is created fresh, because the target is null, and
                 // the new packages are added after those Root already held.
                 case 10: if(obj == null) { obj = new global::Data.Root(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     packages = obj.packages;
                     list = new System.Collections.Generic.List<global::Data.Package>();
-                    num2 = source.FieldNumber;
+                    repeatedField = source.FieldNumber;
                     do
                     {
                         token = ProtoBuf.ProtoReader.StartSubItem(source);
                         global::Data.Package package = Read((global::Data.Package) null, source);
                         ProtoBuf.ProtoReader.EndSubItem(token, source);
                         list.Add(package);
-                    } while (source.TryReadFieldHeader(num2));
+                    } while (source.TryReadFieldHeader(repeatedField));
                     // As with the other lists, the size is old count plus new count, with the old
                     // entries first.
-                    localPackages = packages;
-                    num2 = (localPackages == null ? 0 : localPackages.Length);
-                    packages = new global::Data.Package[num2 + list.Count];
-                    if(num2 != 0) localPackages.CopyTo(packages, 0);
-                    list.CopyTo(packages, num2);
-                    localPackages = packages;
-                    if(localPackages != null) obj.packages = localPackages;
+                    oldCount = (packages == null ? 0 : packages.Length);
+                    allPackages = new global::Data.Package[oldCount + list.Count];
+                    if(oldCount != 0) packages.CopyTo(allPackages, 0);
+                    list.CopyTo(allPackages, oldCount);
+                    obj.packages = allPackages;
                     break;
                 case 15: if(obj == null) { obj = new global::Data.Root(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     multipackages = obj.multipackages;
                     System.Collections.Generic.List<global::Data.MultiPackage> listMulti = new System.Collections.Generic.List<global::Data.MultiPackage>();
-                    num2 = source.FieldNumber;
+                    repeatedField = source.FieldNumber;
                     do
                     {
                         token = ProtoBuf.ProtoReader.StartSubItem(source);
                         global::Data.MultiPackage multiPackage = Read((global::Data.MultiPackage) null, source);
                         ProtoBuf.ProtoReader.EndSubItem(token, source);
                         listMulti.Add(multiPackage);
-                    } while (source.TryReadFieldHeader(num2));
-                    localMultipackages = multipackages;
-                    num2 = (localMultipackages == null ? 0 : localMultipackages.Length);
-                    multipackages = new global::Data.MultiPackage[num2 + listMulti.Count];
-                    if(num2 != 0) localMultipackages.CopyTo(multipackages, 0);
-                    listMulti.CopyTo(multipackages, num2);
-                    localMultipackages = multipackages;
-                    if(localMultipackages != null) obj.multipackages = localMultipackages;
+                    } while (source.TryReadFieldHeader(repeatedField));
+                    oldCount = (multipackages == null ? 0 : multipackages.Length);
+                    allMultipackages = new global::Data.MultiPackage[oldCount + listMulti.Count];
+                    if(oldCount != 0) multipackages.CopyTo(allMultipackages, 0);
+                    listMulti.CopyTo(allMultipackages, oldCount);
+                    obj.multipackages = allMultipackages;
                     break;
                 case 20: if(obj == null) { obj = new global::Data.Root(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     quests = obj.quests;
-                    System.Collections.Generic.List<global::Data.Quest> listQ = new System.Collections.Generic.List<global::Data.Quest>();
-                    num2 = source.FieldNumber;
+                    System.Collections.Generic.List<global::Data.Quest> listQuest = new System.Collections.Generic.List<global::Data.Quest>();
+                    repeatedField = source.FieldNumber;
                     do
                     {
                         token = ProtoBuf.ProtoReader.StartSubItem(source);
                         global::Data.Quest quest = Read((global::Data.Quest) null, source);
                         ProtoBuf.ProtoReader.EndSubItem(token, source);
-                        listQ.Add(quest);
-                    } while (source.TryReadFieldHeader(num2));
-                    localQuests = quests;
-                    num2 = (localQuests == null ? 0 : localQuests.Length);
-                    quests = new global::Data.Quest[num2 + listQ.Count];
-                    if(num2 != 0) localQuests.CopyTo(quests, 0);
-                    listQ.CopyTo(quests, num2);
-                    localQuests = quests;
-                    if(localQuests != null) obj.quests = localQuests;
+                        listQuest.Add(quest);
+                    } while (source.TryReadFieldHeader(repeatedField));
+                    oldCount = (quests == null ? 0 : quests.Length);
+                    allQuests = new global::Data.Quest[oldCount + listQuest.Count];
+                    if(oldCount != 0) quests.CopyTo(allQuests, 0);
+                    listQuest.CopyTo(allQuests, oldCount);
+                    obj.quests = allQuests;
                     break;
                 case 30: if(obj == null) { obj = new global::Data.Root(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     bonusPackages = obj.bonusPackages;
-                    System.Collections.Generic.List<global::Data.BonusPackage> listT = new System.Collections.Generic.List<global::Data.BonusPackage>();
-                    num2 = source.FieldNumber;
+                    System.Collections.Generic.List<global::Data.BonusPackage> listBonusPackage = new System.Collections.Generic.List<global::Data.BonusPackage>();
+                    repeatedField = source.FieldNumber;
                     do
                     {
                         token = ProtoBuf.ProtoReader.StartSubItem(source);
                         global::Data.BonusPackage bonusPackage = Read((global::Data.BonusPackage) null, source);
                         ProtoBuf.ProtoReader.EndSubItem(token, source);
-                        listT.Add(bonusPackage);
-                    } while (source.TryReadFieldHeader(num2));
-                    localBonusPackages = bonusPackages;
-                    num2 = (localBonusPackages == null ? 0 : localBonusPackages.Length);
-                    bonusPackages = new global::Data.BonusPackage[num2 + listT.Count];
-                    if(num2 != 0) localBonusPackages.CopyTo(bonusPackages, 0);
-                    listT.CopyTo(bonusPackages, num2);
-                    localBonusPackages = bonusPackages;
-                    if(localBonusPackages != null) obj.bonusPackages = localBonusPackages;
+                        listBonusPackage.Add(bonusPackage);
+                    } while (source.TryReadFieldHeader(repeatedField));
+                    oldCount = (bonusPackages == null ? 0 : bonusPackages.Length);
+                    allBonusPackages = new global::Data.BonusPackage[oldCount + listBonusPackage.Count];
+                    if(oldCount != 0) bonusPackages.CopyTo(allBonusPackages, 0);
+                    listBonusPackage.CopyTo(allBonusPackages, oldCount);
+                    obj.bonusPackages = allBonusPackages;
                     break;
                 // Field 35 fills dummyPlayData with PlayData messages, in the same layout that
                 // PlayData uses elsewhere.
                 case 35: if(obj == null) { obj = new global::Data.Root(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
                     dummyPlayData = obj.dummyPlayData;
-                    System.Collections.Generic.List<global::Data.PlayData> listD = new System.Collections.Generic.List<global::Data.PlayData>();
-                    num2 = source.FieldNumber;
+                    System.Collections.Generic.List<global::Data.PlayData> listPlayData = new System.Collections.Generic.List<global::Data.PlayData>();
+                    repeatedField = source.FieldNumber;
                     do
                     {
                         token = ProtoBuf.ProtoReader.StartSubItem(source);
                         global::Data.PlayData playData = Read((global::Data.PlayData) null, source);
                         ProtoBuf.ProtoReader.EndSubItem(token, source);
-                        listD.Add(playData);
-                    } while (source.TryReadFieldHeader(num2));
-                    localDummyPlayData = dummyPlayData;
-                    num2 = (localDummyPlayData == null ? 0 : localDummyPlayData.Length);
-                    dummyPlayData = new global::Data.PlayData[num2 + listD.Count];
-                    if(num2 != 0) localDummyPlayData.CopyTo(dummyPlayData, 0);
-                    listD.CopyTo(dummyPlayData, num2);
-                    localDummyPlayData = dummyPlayData;
-                    if(localDummyPlayData != null) obj.dummyPlayData = localDummyPlayData;
+                        listPlayData.Add(playData);
+                    } while (source.TryReadFieldHeader(repeatedField));
+                    oldCount = (dummyPlayData == null ? 0 : dummyPlayData.Length);
+                    allDummyPlayData = new global::Data.PlayData[oldCount + listPlayData.Count];
+                    if(oldCount != 0) dummyPlayData.CopyTo(allDummyPlayData, 0);
+                    listPlayData.CopyTo(allDummyPlayData, oldCount);
+                    obj.dummyPlayData = allDummyPlayData;
                     break;
                 default:
                     if(obj == null) { obj = new global::Data.Root(); ProtoBuf.ProtoReader.NoteObject(obj, source); }
